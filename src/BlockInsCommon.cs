@@ -9,6 +9,8 @@ using O.BizControl.Spot;
 using O.BizCommon.H5Service;
 using O.Common.Thread;
 using O.Common.Public;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace O.BizControl.Block
 {
@@ -145,5 +147,66 @@ namespace O.BizControl.Block
             return price;            
         }
         #endregion
+    }
+
+    /// <summary>
+    /// 大宗交易业务设置查询
+    /// </summary>
+    public class BlockInsComm
+    {
+        /// <summary>
+        /// 大宗交易业务设置
+        /// </summary>
+        private static List<InsBusinessEntity> Businesses
+        {
+            get { return GContext.Get<O.BizCommon.EquityCache.IClientCacheReader>().BlockBusiness.GetAll(); }
+        }
+
+        /// <summary>
+        /// 获取业务设置，交易平台由市场决定（上海 2，深圳 5）
+        /// </summary>
+        public static InsBusinessEntity GetBusiness(int marketNo, int stockType, int entrustDirection)
+        {
+            return GetBusiness(marketNo, marketNo == 1 ? 2 : marketNo == 2 ? 5 : 0, stockType, entrustDirection);
+        }
+
+        /// <summary>
+        /// 获取业务设置，无设置时返回null
+        /// </summary>
+        public static InsBusinessEntity GetBusiness(int marketNo, int tradePlatform, int stockType, int entrustDirection)
+        {
+            return Businesses.FirstOrDefault(x => x.MarketNo == marketNo && x.TradePlatform == tradePlatform && x.StockType == stockType && x.EntrustDirection == entrustDirection);
+        }
+
+        /// <summary>
+        /// 获取证券可用的大宗方向，如",1,2,"；无设置时返回"NO"
+        /// </summary>
+        public static string GetDirects(int marketNo, int stockType, int tradePlatform)
+        {
+            List<int> directs = Businesses.Where(x => x.MarketNo == marketNo && x.StockType == stockType && x.TradePlatform == tradePlatform).Select(x => x.EntrustDirection).Distinct().ToList();
+            return directs.Count == 0 ? "NO" : "," + string.Join(",", directs) + ",";
+        }
+
+        /// <summary>
+        /// 获取大宗交易市场，如"1,2"
+        /// </summary>
+        public static string GetMarkets()
+        {
+            return string.Join(",", Businesses.Select(x => x.MarketNo).Distinct());
+        }
+    }
+
+    /// <summary>
+    /// 大宗交易证券类型查询
+    /// </summary>
+    public class BlockCommon
+    {
+        /// <summary>
+        /// 获取大宗交易证券类型，如"1,3,27"
+        /// </summary>
+        public static string GetStockTypes()
+        {
+            return string.Join(",", GContext.Get<O.BizCommon.EquityCache.IClientCacheReader>().BlockBusiness.GetAll().Select(x => x.StockType).Distinct());
+        }
     }
 }

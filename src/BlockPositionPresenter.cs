@@ -58,7 +58,7 @@ namespace O.BizControl.Block
                     return;
                 }
 
-                ((ICacheInfo)GContext.Get<IClientCacheReader>().SpotPosition).RefreshFromServer();
+                ((ICacheInfo)GContext.Get<O.BizCommon.EquityCache.IClientCacheReader>().SpotPosition).RefreshFromServer();
 
                 if (context.NeedStop)
                 {

@@ -57,6 +57,15 @@ namespace O.BizControl.Block.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 委托数量大于可用数量，是否继续下达？.
+        /// </summary>
+        internal static string AmountOverflow {
+            get {
+                return ResourceManager.GetString("AmountOverflow", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to 债券卖出不允许录入组合资产.
         /// </summary>
         internal static string AssetAssetErrorMessage {
@@ -80,6 +89,24 @@ namespace O.BizControl.Block.Properties {
         internal static string BackDateError {
             get {
                 return ResourceManager.GetString("BackDateError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to  .
+        /// </summary>
+        internal static string BlockOutstanding {
+            get {
+                return ResourceManager.GetString("BlockOutstanding", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 元.
+        /// </summary>
+        internal static string BlockYuan {
+            get {
+                return ResourceManager.GetString("BlockYuan", resourceCulture);
             }
         }
         
@@ -174,11 +201,38 @@ namespace O.BizControl.Block.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 数量：{0}{1}.
+        /// </summary>
+        internal static string InsAmount {
+            get {
+                return ResourceManager.GetString("InsAmount", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to 申报数量不正确.
         /// </summary>
         internal static string InsAmountErrorMessage {
             get {
                 return ResourceManager.GetString("InsAmountErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 单元：{0}.
+        /// </summary>
+        internal static string InsAsset {
+            get {
+                return ResourceManager.GetString("InsAsset", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 金额：{0}{1}.
+        /// </summary>
+        internal static string InsBalance {
+            get {
+                return ResourceManager.GetString("InsBalance", resourceCulture);
             }
         }
         
@@ -197,6 +251,42 @@ namespace O.BizControl.Block.Properties {
         internal static string InsCancelStatusError {
             get {
                 return ResourceManager.GetString("InsCancelStatusError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 证券：{0} {1}{2}.
+        /// </summary>
+        internal static string InsCodeAndName {
+            get {
+                return ResourceManager.GetString("InsCodeAndName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 组合：{0}.
+        /// </summary>
+        internal static string InsCombi {
+            get {
+                return ResourceManager.GetString("InsCombi", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 方向：{0}{1}.
+        /// </summary>
+        internal static string InsDirection {
+            get {
+                return ResourceManager.GetString("InsDirection", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 产品：{0}{1}.
+        /// </summary>
+        internal static string InsFund {
+            get {
+                return ResourceManager.GetString("InsFund", resourceCulture);
             }
         }
         
@@ -282,6 +372,42 @@ namespace O.BizControl.Block.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to {0}：{1}{2}.
+        /// </summary>
+        internal static string InsPrice {
+            get {
+                return ResourceManager.GetString("InsPrice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0}{1}.
+        /// </summary>
+        internal static string InsPriceFormat {
+            get {
+                return ResourceManager.GetString("InsPriceFormat", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 价格：{0}{1}.
+        /// </summary>
+        internal static string InsPriceOld {
+            get {
+                return ResourceManager.GetString("InsPriceOld", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 上海市场的可转债不允许大宗交易.
+        /// </summary>
+        internal static string KZZError {
+            get {
+                return ResourceManager.GetString("KZZError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to SymbolItems加载出错.
         /// </summary>
         internal static string LoadDataError {
@@ -314,6 +440,15 @@ namespace O.BizControl.Block.Properties {
         internal static string NullReturn {
             get {
                 return ResourceManager.GetString("NullReturn", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 是否确认下达以下指令？.
+        /// </summary>
+        internal static string OrderMessage {
+            get {
+                return ResourceManager.GetString("OrderMessage", resourceCulture);
             }
         }
         
@@ -354,6 +489,15 @@ namespace O.BizControl.Block.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 不限价.
+        /// </summary>
+        internal static string PriceTypeNewOrder {
+            get {
+                return ResourceManager.GetString("PriceTypeNewOrder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to 投资日期不能晚于当前日期.
         /// </summary>
         internal static string RangeError {
@@ -381,6 +525,15 @@ namespace O.BizControl.Block.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 市价.
+        /// </summary>
+        internal static string SendOrderTypePrice {
+            get {
+                return ResourceManager.GetString("SendOrderTypePrice", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to 服务连接失败,请重新连接后再试.
         /// </summary>
         internal static string SeverLoadError {
@@ -404,6 +557,15 @@ namespace O.BizControl.Block.Properties {
         internal static string StockAAmountAndBanlanceError {
             get {
                 return ResourceManager.GetString("StockAAmountAndBanlanceError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 状态的证券，是否继续下达？.
+        /// </summary>
+        internal static string StockSellStatusErrorMessage {
+            get {
+                return ResourceManager.GetString("StockSellStatusErrorMessage", resourceCulture);
             }
         }
         
