@@ -216,7 +216,7 @@ namespace O.BizControl.Block
         private void gvPosition_RowCellStyle(object sender, RowCellStyleEventArgs e)
         {
             InsPositionViewModel viewModel;
-            if (e.Column.FieldName == "PositionStatus")
+            if (e.Column.FieldName == "TradeStatusText")
             {
                 viewModel = this.gvPosition.GetRow(e.RowHandle) as InsPositionViewModel;
                 if (viewModel != null)

@@ -21,11 +21,11 @@ namespace Stubs
             using (var stream = File.OpenRead(file))
                 Data = (BackOfficeData)new XmlSerializer(typeof(BackOfficeData)).Deserialize(stream);
             lock (Placed) Placed.Clear();
-            var session = new AppSession();
+            Directory.CreateDirectory(configPath);
+            var session = new AppSession { ConfigPath = configPath };
             GContext.Register<IAppSession>(session);
             GContext.Register<IAppPath>(session);
             GContext.Register<ILogManager>(new LogManager(configPath));
-            session.ConfigPath = configPath;
             GContext.Register<O.BizCommon.Cache.IClientCacheReader>(new O.BizCommon.Cache.ClientCacheReader());
             GContext.Register<O.BizCommon.EquityCache.IClientCacheReader>(new O.BizCommon.EquityCache.ClientCacheReader());
             GContext.Register<O.BizCommon.H5Service.IH5Service>(new O.BizCommon.H5Service.H5Service());

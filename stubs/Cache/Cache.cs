@@ -97,7 +97,7 @@ namespace O.BizCommon.Cache
 
     public class TradeRivalLinkmanReader
     {
-        public ITradeRivalLinkmanCache GetPK(int linkmanNo, bool request) => BackOffice.Data.Linkmen.FirstOrDefault(l => l.LinkmanNo == linkmanNo);
+        public ITradeRivalLinkmanCache GetPK(int linkmanNo, bool request) => BackOffice.Data.Linkmen.FirstOrDefault(l => l.LinkmanNo == linkmanNo) ?? Row.Null<LinkmanRow>();
     }
 
     public class EntrustDirectionDefineReader

@@ -1,6 +1,5 @@
 // Stand-in for the client's framework (O.EquityCommon): the common helper functions, computed from the stand-in back office data.
 using System;
-using System.Globalization;
 using System.Linq;
 using O.BizCommon.EquityCache;
 using Stubs;
@@ -76,22 +75,11 @@ namespace O.EquityCommon
         public static double GetTotalProfitRatio(double totalProfit, double cost) => Div(totalProfit, cost);
         public static double GetAssetPositionRatio(double assetNetValue, double positionValue) => Div(positionValue, assetNetValue);
 
-        // Accrued interest per 100 face value on the business date: coupon rate (percent a year) × days since the last coupon / 365.
-        public static double GetAccruedInterest(string reportCode, int marketNo)
-        {
-            var bond = InsComm.Bond(reportCode, marketNo);
-            if (bond == null || bond.LastCouponDate <= 0) return 0;
-            double days = (Date(InsComm.GetBusinessDate()) - Date(bond.LastCouponDate)).TotalDays;
-            return days <= 0 ? 0 : bond.CouponRate * days / 365;
-        }
-
-        static DateTime Date(int yyyymmdd) => DateTime.ParseExact(yyyymmdd.ToString(), "yyyyMMdd", CultureInfo.InvariantCulture);
-
-        // A net-price bond is valued at its full price (net price + accrued interest).
+        // A net-price bond is valued at its full price (net price + accrued interest per 100 face on the business date).
         public static double GetPositionValue(string reportCode, int marketNo, double lastPrice, double currentAmount, BondCacheType type)
         {
             var bond = InsComm.Bond(reportCode, marketNo);
-            double price = bond != null && bond.IsNetPriceTrade ? lastPrice + GetAccruedInterest(reportCode, marketNo) : lastPrice;
+            double price = bond != null && bond.IsNetPriceTrade ? lastPrice + BackOffice.AccruedInterest(reportCode, marketNo, InsComm.GetBusinessDate()) : lastPrice;
             return price * currentAmount;
         }
 

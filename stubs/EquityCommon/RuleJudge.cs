@@ -15,14 +15,14 @@ namespace O.EquityCommon
         {
             if (rules == null || rules.Count == 0) return true;
             var rows = rules.Select(r => new[] { r.RuleID.ToString(), r.RuleSummary, r.SetValue.ToString(), r.CalcValue.ToString() });
-            return ListDialog.Show(new Form(), owner, "触发风控规则，是否继续下达？", new[] { "规则编号", "规则摘要", "设置值", "计算值" }, rows, true, highLight);
+            return ListDialog.Show(() => new Form(), owner, "触发风控规则，是否继续下达？", new[] { "规则编号", "规则摘要", "设置值", "计算值" }, rows, true, highLight);
         }
     }
 
     internal static class ListDialog
     {
         // Shows rows in a modal list with 确定 (and 取消); answered by OMsgBoxUtility.AnswerHook instead when it is set.
-        public static bool Show(Form form, IWin32Window owner, string title, string[] columns, IEnumerable<string[]> rows, bool withCancel, bool highLight = false)
+        public static bool Show(Func<Form> newForm, IWin32Window owner, string title, string[] columns, IEnumerable<string[]> rows, bool withCancel, bool highLight = false)
         {
             var list = rows.ToList();
             if (OMsgBoxUtility.AnswerHook != null)
@@ -30,7 +30,7 @@ namespace O.EquityCommon
                 var lines = new[] { string.Join("\t", columns) }.Concat(list.Select(r => string.Join("\t", r)));
                 return OMsgBoxUtility.AnswerHook(title + Environment.NewLine + string.Join(Environment.NewLine, lines));
             }
-            using (form)
+            using (var form = newForm())
             {
                 var view = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true };
                 foreach (var c in columns) view.Columns.Add(c, 100);

@@ -33,7 +33,7 @@ namespace O.BizControl.Spot
             var rows = (results ?? new List<ResultForm>()).Select(r => new[] { r.Id.ToString(), r.FundID.ToString(), r.AssetID.ToString(), r.ReportCode,
                 Direction(r.EntrustDirection), r.Price.ToString(), r.Value.ToString(), r.Amount.ToString("0.00"), r.ErrorNo.ToString(), r.ErrorInfo });
             var columns = new[] { "指令序号", "产品", "资产单元", "证券代码", "委托方向", "价格", "数量", "金额", "错误号", "错误信息" };
-            ListDialog.Show(new ResultForm(), owner, "指令下达结果", columns, rows, false);
+            ListDialog.Show(() => new ResultForm(), owner, "指令下达结果", columns, rows, false);
         }
     }
 }
