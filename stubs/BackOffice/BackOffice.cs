@@ -17,7 +17,7 @@ namespace Stubs
 
         public static void Start(string configPath)
         {
-            string file = Path.Combine(Path.GetDirectoryName(typeof(BackOffice).Assembly.Location), "data", "BackOffice.xml");
+            string file = Path.Combine(Path.GetDirectoryName(new Uri(typeof(BackOffice).Assembly.CodeBase).LocalPath), "data", "BackOffice.xml");
             using (var stream = File.OpenRead(file))
                 Data = (BackOfficeData)new XmlSerializer(typeof(BackOfficeData)).Deserialize(stream);
             lock (Placed) Placed.Clear();
