@@ -818,6 +818,7 @@ namespace O.BizControl.Block
                 if (!removeHsValidation)
                 {
                     lblnudInsPrice.HSValidating -= lblnudInsPrice_HSValidating;
+                    removeHsValidation = true;
                 }
 
             }
@@ -828,6 +829,7 @@ namespace O.BizControl.Block
                 if (removeHsValidation)
                 {
                     lblnudInsPrice.HSValidating += lblnudInsPrice_HSValidating;
+                    removeHsValidation = false;
                 }
             }
             // Availability depends on direction and price, so it is fetched before the quantity is

@@ -55,6 +55,22 @@ namespace Tests
         static List<Stubs.PlacedInstruction> Placed() { lock (Stubs.BackOffice.Placed) return Stubs.BackOffice.Placed.ToList(); }
 
         [Fact]
+        public void PriceCheckComesBackAfterLeavingBondToStock()
+        {
+            using (var host = new Host())
+            {
+                Stock(host, "127001");
+                Direction(host, "10");
+                Direction(host, "3");
+                Amount(host, 100);
+                host.Order<ComboTrader>("cmbTrader").Value = "1002";
+                host.Order<OFlatButtonH30>("btnOrder").PerformClick();
+                Assert.Equal(R("SotckTypeErrorMessage"), host.Dialogs.Last());
+                Assert.Empty(Placed());
+            }
+        }
+
+        [Fact]
         public void ChoosingAStockRefusesConvertiblesAndUnsupportedTypesAndSubscribesAGoodOne()
         {
             using (var host = new Host())

@@ -64,14 +64,14 @@ namespace Stubs
         public static bool IsSell(int direction) => direction == 2 || direction == 4 || direction == 10;
 
         // Position amount of the fund / asset / combination / security less today's accepted sell instructions on it;
-        // combination 0 (combinations off) means the whole asset.
+        // combination 0 (combinations off) means the whole asset, and an asset's sells count against each of its combinations.
         public static double AvailableAmount(int fundId, int assetId, int combiId, int marketNo, string reportCode)
         {
             double held = Data.Positions.Where(p => p.FundId == fundId && p.AssetId == assetId && (combiId == 0 || p.CombiId == combiId)
                 && p.MarketNo == marketNo && p.ReportCode == reportCode).Sum(p => p.CurrentAmount);
             lock (Placed)
                 held -= Placed.Where(p => p.InsDate == Data.BizDate && IsSell(p.EntrustDirection) && p.FundId == fundId && p.AssetId == assetId
-                    && (combiId == 0 || p.CombiId == combiId) && p.MarketNo == marketNo && p.ReportCode == reportCode).Sum(p => p.InsAmount);
+                    && (combiId == 0 || p.CombiId == 0 || p.CombiId == combiId) && p.MarketNo == marketNo && p.ReportCode == reportCode).Sum(p => p.InsAmount);
             return Math.Max(0, held);
         }
 
