@@ -19,7 +19,7 @@ namespace Example
         public MainForm()
         {
             Text = "大宗交易";
-            Width = 1000;
+            Width = 1220;
             Height = 720;
             Controls.Add(PositionPanel);
             Controls.Add(Status);
