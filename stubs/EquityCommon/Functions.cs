@@ -34,8 +34,10 @@ namespace O.EquityCommon
             return bond == null ? caption : bond.IsNetPriceTrade ? "净价" : "全价";
         }
 
-        // Money is entered to the fen whatever the market and direction.
-        public static decimal GetBalanceIncrement(int marketNo, int entrustDirection) => 0.01m;
+        // The smallest price tick of the market's block settings for the direction; the fen where there is none.
+        public static decimal GetBalanceIncrement(int marketNo, int entrustDirection) =>
+            BackOffice.Data.BlockBusiness.Where(b => b.MarketNo == marketNo && b.EntrustDirection == entrustDirection)
+                .Select(b => (decimal)b.PriceInterval).DefaultIfEmpty(0.01m).Min();
 
         // Rounds num up to a whole multiple of the business's minimum volume; num unchanged without a setting.
         public static long GetEntrustNum(int marketNo, int stockType, int entrustDirection, long enableAmount, long num, StockNumberMode mode, bool flag)
