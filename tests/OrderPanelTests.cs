@@ -146,6 +146,7 @@ namespace Tests
                 Direction(host, "1");
                 Price(host, 10.5m);
                 Amount(host, 300000m);
+                host.Order<OLabelComboBox>("txtOpponentSeat").Value = "SEAT-9";
                 PlaceOrder(host);
 
                 var placed = Assert.Single(Placed());
@@ -157,6 +158,8 @@ namespace Tests
                 Assert.Equal(1, refreshed);
                 Assert.Equal("", host.Order<ComboStockHorizontal>("cmbStock").StockCode);
                 Assert.Equal(0m, Value(host, "lblnudInsAmount"));
+                string history = Path.Combine(host.Config, "BlockOpponentHistory.bin");
+                Assert.True(Host.Pump(() => File.Exists(history) && File.ReadAllText(history).Contains("SEAT-9")));
             }
         }
 
