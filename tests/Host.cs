@@ -28,8 +28,7 @@ namespace Tests
         {
             Config = config ?? Path.Combine(Path.GetTempPath(), "block-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Config);
-            foreach (var (type, field) in new[] { (typeof(InsParam), "intance"), (typeof(SingleInsLastRecordEntity), "_Instance"), (typeof(BlockOpponentRecordEntity), "_Instance") })
-                type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ResetStoredSettings();
             Stubs.BackOffice.Start(Config);
             OMsgBoxUtility.AnswerHook = text => { Dialogs.Add(text); return Answer(text); };
             if (show)
@@ -38,6 +37,13 @@ namespace Tests
                 Form.Show();
                 Pump(() => Order<ComboFund>("cmbFund").ComboBox.Items.Count > 0);
             }
+        }
+
+        /// <summary>Drops the loaded stored settings, so the next read loads them from the config folder.</summary>
+        public static void ResetStoredSettings()
+        {
+            foreach (var (type, field) in new[] { (typeof(InsParam), "intance"), (typeof(SingleInsLastRecordEntity), "_Instance"), (typeof(BlockOpponentRecordEntity), "_Instance") })
+                type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         /// <summary>A private control of the order panel, by its field name.</summary>

@@ -22,12 +22,6 @@ namespace Tests
             return folder;
         }
 
-        private static void ResetSingletons()
-        {
-            foreach (var (type, field) in new[] { (typeof(InsParam), "intance"), (typeof(SingleInsLastRecordEntity), "_Instance"), (typeof(BlockOpponentRecordEntity), "_Instance") })
-                type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
-
         private static void SetSysParam(int id, string value)
             => Stubs.BackOffice.Data.SysParams.First(p => p.ParamId == id).ParamValue = value;
 
@@ -169,7 +163,7 @@ namespace Tests
                 BlockOpponentRecordEntity.Instance.ContactList.Add("C1");
                 BlockOpponentRecordEntity.Instance.Save();
 
-                ResetSingletons();
+                Host.ResetStoredSettings();
                 Assert.Equal("1", InsParam.Intance.RoundMode);
                 Assert.Equal("1", InsParam.Intance.NeedConfirm);
                 Assert.Equal("2", InsParam.Intance.NextFocus);
@@ -182,7 +176,7 @@ namespace Tests
                 // unreadable files: defaults again
                 foreach (var name in new[] { "InsParam.xml", "SingleInsLastRecordEntity.xml", "BlockOpponentHistory.bin" })
                     File.WriteAllText(Path.Combine(host.Config, name), "<not xml");
-                ResetSingletons();
+                Host.ResetStoredSettings();
                 Assert.Equal("0", InsParam.Intance.RoundMode);
                 Assert.Equal("0", InsParam.Intance.NeedConfirm);
                 Assert.Equal("", SingleInsLastRecordEntity.Instance.LastFund);

@@ -52,10 +52,13 @@ namespace Stubs
             return ToInt(day);
         }
 
+        public static BondRow Bond(string reportCode, int marketNo) =>
+            Data.Bonds.FirstOrDefault(b => b.ReportCode == reportCode && b.MarketNo == marketNo);
+
         // Accrued interest per 100 face value at the date: coupon rate (percent) × days since the last coupon date / 365.
         public static double AccruedInterest(string reportCode, int marketNo, int date)
         {
-            var bond = Data.Bonds.FirstOrDefault(b => b.ReportCode == reportCode && b.MarketNo == marketNo);
+            var bond = Bond(reportCode, marketNo);
             if (bond == null || bond.LastCouponDate <= 0) return 0;
             double days = (ToDate(date) - ToDate(bond.LastCouponDate)).TotalDays;
             return Math.Round(bond.CouponRate * Math.Max(0, days) / 365, 6);

@@ -59,26 +59,20 @@ namespace O.BizCommon.EquityCache
         public List<EquityInsStockCache> InsStock { get; } = new List<EquityInsStockCache>();
     }
 
-    internal static class Find
-    {
-        internal static BondRow Bond(string reportCode, int marketNo) =>
-            BackOffice.Data.Bonds.FirstOrDefault(b => b.ReportCode == reportCode && b.MarketNo == marketNo);
-    }
-
     public class ShszBondReader
     {
-        public IBondCache GetPK(string reportCode, int marketNo) => Find.Bond(reportCode, marketNo);
-        public IBondCache GetPK(string reportCode, int marketNo, bool request) => Find.Bond(reportCode, marketNo) ?? Row.Null<BondRow>();
+        public IBondCache GetPK(string reportCode, int marketNo) => BackOffice.Bond(reportCode, marketNo);
+        public IBondCache GetPK(string reportCode, int marketNo, bool request) => BackOffice.Bond(reportCode, marketNo) ?? Row.Null<BondRow>();
     }
 
     public class FixedBondReader
     {
-        public IFixedBondCache GetPK(string reportCode, int marketNo, bool request) => Find.Bond(reportCode, marketNo);
+        public IFixedBondCache GetPK(string reportCode, int marketNo, bool request) => BackOffice.Bond(reportCode, marketNo);
     }
 
     public class ShszFixedStockReader
     {
-        public IShszFixedStockCache GetPK(string reportCode, int marketNo, bool request) => Find.Bond(reportCode, marketNo) ?? Row.Null<BondRow>();
+        public IShszFixedStockCache GetPK(string reportCode, int marketNo, bool request) => BackOffice.Bond(reportCode, marketNo) ?? Row.Null<BondRow>();
     }
 
     // Cash of a fund's asset: T0CashAvailableValue is what is left after today's accepted buy instructions.

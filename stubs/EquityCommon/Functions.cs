@@ -19,9 +19,6 @@ namespace O.EquityCommon
 
         internal static string SysParam(int paramId) =>
             BackOffice.Data.SysParams.FirstOrDefault(p => p.ParamId == paramId)?.ParamValue;
-
-        internal static BondRow Bond(string reportCode, int marketNo) =>
-            BackOffice.Data.Bonds.FirstOrDefault(b => b.ReportCode == reportCode && b.MarketNo == marketNo);
     }
 
     public static class CommFunc
@@ -30,7 +27,7 @@ namespace O.EquityCommon
 
         public static string GetPriceLabel(string caption, string stockCode, int marketNo, BondCacheType type)
         {
-            var bond = InsComm.Bond(stockCode, marketNo);
+            var bond = BackOffice.Bond(stockCode, marketNo);
             return bond == null ? caption : bond.IsNetPriceTrade ? "净价" : "全价";
         }
 
@@ -80,7 +77,7 @@ namespace O.EquityCommon
         // A net-price bond is valued at its full price (net price + accrued interest per 100 face on the business date).
         public static double GetPositionValue(string reportCode, int marketNo, double lastPrice, double currentAmount, BondCacheType type)
         {
-            var bond = InsComm.Bond(reportCode, marketNo);
+            var bond = BackOffice.Bond(reportCode, marketNo);
             double price = bond != null && bond.IsNetPriceTrade ? lastPrice + BackOffice.AccruedInterest(reportCode, marketNo, InsComm.GetBusinessDate()) : lastPrice;
             return price * currentAmount;
         }
