@@ -291,9 +291,9 @@ namespace O.BizControl.Block
             orderCheckResult = GetOrderCheckOut(response);
 
             // Only the first detail row decides whether a risk prompt is needed, on the assumption
-            // that the flag is the same across the batch. If the server returns no detail rows,
-            // this indexing throws.
-            if (orderCheckResult.LstOrderOut[0].RiskWarningFlag == '0')
+            // that the flag is the same across the batch. A reply with no detail rows is returned
+            // as it is.
+            if (orderCheckResult.LstOrderOut.Count == 0 || orderCheckResult.LstOrderOut[0].RiskWarningFlag == '0')
             {
                 return orderCheckResult;
             }
@@ -434,8 +434,8 @@ namespace O.BizControl.Block
 
             orderCheckResult = GetOrderCheckOut(response);
 
-            // As in BlockInsOrder, the first detail row decides, and an empty detail list throws.
-            if (orderCheckResult.LstOrderOut[0].RiskWarningFlag == '0')
+            // As in BlockInsOrder, the first detail row decides, and an empty detail list is returned.
+            if (orderCheckResult.LstOrderOut.Count == 0 || orderCheckResult.LstOrderOut[0].RiskWarningFlag == '0')
             {
                 return orderCheckResult;
             }

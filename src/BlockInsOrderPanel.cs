@@ -373,7 +373,7 @@ namespace O.BizControl.Block
                     // asset is picked and the fund is remembered.
                     if (this.isInitState)
                     {
-                        this.cmbAsset.Value = SingleInsLastRecordEntity.Instance.LastFund;
+                        this.cmbAsset.Value = SingleInsLastRecordEntity.Instance.LastAsset;
                     }
                     else
                     {
@@ -902,7 +902,7 @@ namespace O.BizControl.Block
             {
                 if(!this.lblnudInsBanlance.ReadOnly)
                 {
-                    this.lblInsBalance.Focus();
+                    this.lblnudInsBanlance.Focus();
                 }
             }
         }

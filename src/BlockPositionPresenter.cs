@@ -73,8 +73,9 @@ namespace O.BizControl.Block
             }
             catch (Exception ex)
             {
-                // If the refresh throws after BeginUpdate, EndUpdate is not called here; only the
-                // error is passed to OnError.
+                // A refresh that throws after BeginUpdate still ends the update before the error
+                // is passed to OnError.
+                _asyncManager.CallView(this._blockPositionPanelView.EndUpdate);
                 this._asyncManager.CallView(
                     this._blockPositionPanelView.OnError,
                     new OException(Properties.Resources.LoadDataError, ex, false) as Exception);

@@ -131,9 +131,9 @@ namespace O.BizControl.Block
                     // Assigned before loading so that the catch block below has an object to fill
                     // with defaults.
                     intance = new InsParam();
-                    string path = Path.Combine(GContext.Get<IAppPath>().ConfigPath, "InsParam.xml");
                     try
                     {
+                        string path = Path.Combine(GContext.Get<IAppPath>().ConfigPath, "InsParam.xml");
                         // Any failure, including a missing file, malformed XML or an unavailable
                         // config path, falls through to the defaults below.
                         intance = FormHelper.XmlDeserializeObject<InsParam>(File.ReadAllText(path));

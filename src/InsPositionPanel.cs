@@ -237,9 +237,7 @@ namespace O.BizControl.Block
                         }
                         else if (tradeStatusText == "停用]")
                         {
-                            // Stopped status reuses the in-progress colour, not the
-                            // stopped/rejected one.
-                            e.Appearance.ForeColor = OSkinManager.ColorAdapter.交易状态文字_正在进行中;
+                            e.Appearance.ForeColor = OSkinManager.ColorAdapter.交易状态文字_停用拒绝;
                         }
                     }
                 }
@@ -270,6 +268,7 @@ namespace O.BizControl.Block
             this.gvPosition.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;
             this.gvPosition.RefreshDataAction = null;
             this.gvPosition.RowCellStyle += new RowCellStyleEventHandler(this.gvPosition_RowCellStyle);
+            this.gvPosition.CustomColumnDisplayText += new CustomColumnDisplayTextEventHandler(this.gvPosition_CustomColumnDisplayText);
             this.oPanel1.BorderLineStyle = ButtonBorderStyle.None;
             this.oPanel1.Controls.Add(this.gcPosition);
             this.oPanel1.Dock = DockStyle.Fill;

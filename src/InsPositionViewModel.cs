@@ -580,9 +580,8 @@ namespace O.BizControl.Block
         {
             get
             {
-                // This ratio is taken over the market value, while TotalProfitRatio is taken over
-                // the original cost. The two ratios therefore do not share a base.
-                return PositionCalculate.GetFloatingProfitRatio(FloatingProfit, PositionValue);
+                // Like TotalProfitRatio, this ratio is taken over the original cost.
+                return PositionCalculate.GetFloatingProfitRatio(FloatingProfit, OriginalRealCost);
             }
         }
         /// <summary>
@@ -873,7 +872,7 @@ namespace O.BizControl.Block
             {
                 if (loaclH5Cache == null)
                 {
-                    loaclH5Cache = GContext.Get<IH5Service>().GetSnapShot(StockCode, this.Cache.MarketNo, false, ProxyQuotationType.PositionBlock, true);
+                    loaclH5Cache = GContext.Get<IH5Service>().GetSnapShot(Cache.ReportCode, this.Cache.MarketNo, false, ProxyQuotationType.PositionBlock, true);
                 }
                 else
                 {

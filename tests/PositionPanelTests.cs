@@ -36,6 +36,7 @@ namespace Tests
                 Assert.Equal(9.45, stock.DilutedCostPrice, 6);             // (950000 - 5000 - 0) / 100000
                 Assert.Equal(1020000, stock.PositionValue, 4);              // 10.2 × 100000
                 Assert.Equal(70000, stock.FloatingProfit, 4);
+                Assert.Equal(70000 / 950000.0, stock.FloatingProfitRatio, 6);   // over the cost, not the market value
                 Assert.Equal(0.051, stock.AssetPositionRatio, 6);           // of the asset's net value 20,000,000
                 Assert.Equal("正在进行中", stock.TradeStatusText);
                 Assert.Equal("稳健一号", stock.FundName);

@@ -69,7 +69,7 @@ namespace O.EquityCommon
         public static double GettBCost(double cost, double realProfit, double interestProfit) => cost - realProfit - interestProfit;
         public static double GettBCostPrice(double dilutedCost, double currentAmount) => Div(dilutedCost, currentAmount);
         public static double GetFloatingProfit(double positionValue, double cost) => positionValue - cost;
-        public static double GetFloatingProfitRatio(double floatingProfit, double positionValue) => Div(floatingProfit, positionValue);
+        public static double GetFloatingProfitRatio(double floatingProfit, double cost) => Div(floatingProfit, cost);
         public static double GetTotalProfit(double positionValue, double dilutedCost) => positionValue - dilutedCost;
         public static double GetTotalProfitRatio(double totalProfit, double cost) => Div(totalProfit, cost);
         public static double GetAssetPositionRatio(double assetNetValue, double positionValue) => Div(positionValue, assetNetValue);

@@ -144,6 +144,14 @@ namespace DevExpress.XtraGrid
             }
             if (MainView is GridView view)
             {
+                string text = Convert.ToString(e.Value, CultureInfo.CurrentCulture);
+                var display = new CustomColumnDisplayTextEventArgs(e.RowIndex, column, text);
+                view.RaiseCustomColumnDisplayText(display);
+                if (display.DisplayText != text)
+                {
+                    e.Value = display.DisplayText;
+                    e.FormattingApplied = true;
+                }
                 var appearance = new AppearanceObject { Font = e.CellStyle.Font, ForeColor = e.CellStyle.ForeColor };
                 view.RaiseRowCellStyle(new RowCellStyleEventArgs(e.RowIndex, column, appearance));
                 e.CellStyle.Font = appearance.Font;
@@ -216,6 +224,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public string DisplayText { get; set; }
     }
 
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
     public enum ShowFilterPanelMode { Never }
 }
 
@@ -228,6 +238,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int FocusedRowHandle => GridControl?.FocusedRow ?? -1;
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public event RowCellStyleEventHandler RowCellStyle;
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
         public object GetRow(int rowHandle) => GridControl?.GetRow(rowHandle);
 
@@ -241,6 +252,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridHitInfo CalcHitInfo(Point pt) => new GridHitInfo(GridControl != null && GridControl.IsRowAt(pt));
 
         internal void RaiseRowCellStyle(RowCellStyleEventArgs e) => RowCellStyle?.Invoke(this, e);
+        internal void RaiseCustomColumnDisplayText(CustomColumnDisplayTextEventArgs e) => CustomColumnDisplayText?.Invoke(this, e);
     }
 
     public class GridOptionsView
