@@ -36,9 +36,9 @@ namespace O.BizControl.Block
                     _Instance = new BlockOpponentRecordEntity();
                     // The file is named .bin, but the code reads and writes it as XML text. Load
                     // and Save must keep using the same path and the same serializer.
-                    string path = System.IO.Path.Combine(GContext.Get<IAppPath>().ConfigPath, "BlockOpponentHistory.bin");
                     try
                     {
+                        string path = System.IO.Path.Combine(GContext.Get<IAppPath>().ConfigPath, "BlockOpponentHistory.bin");
                         // Any failure here falls through to the catch, including a missing file,
                         // bad XML or a config path that cannot be resolved. The history then
                         // starts empty instead of throwing to the caller.

@@ -141,9 +141,9 @@ namespace O.BizControl.Block
                 {
                     // Created first so the catch block has an object to reset.
                     _Instance = new SingleInsLastRecordEntity();
-                    string path = Path.Combine(GContext.Get<IAppPath>().ConfigPath, "SingleInsLastRecordEntity.xml");
                     try
                     {
+                        string path = Path.Combine(GContext.Get<IAppPath>().ConfigPath, "SingleInsLastRecordEntity.xml");
                         // A missing or unreadable file lands in the catch below.
                         _Instance = FormHelper.XmlDeserializeObject<SingleInsLastRecordEntity>(File.ReadAllText(path));
                     }
