@@ -258,7 +258,7 @@ namespace O.BizControl.Block
             this.gcPosition.Location = new Point(0, 0);
             this.gcPosition.MainView = this.gvPosition;
             this.gcPosition.Name = "gcPosition";
-            this.gcPosition.Size = new Size(0x2cc, 0x124);
+            this.gcPosition.Size = new Size(716, 292);
             this.gcPosition.TabIndex = 0;
             this.gcPosition.UseDisabledStatePainter = false;
             this.gcPosition.ViewCollection.AddRange(new BaseView[] { this.gvPosition });
@@ -274,14 +274,14 @@ namespace O.BizControl.Block
             this.oPanel1.Dock = DockStyle.Fill;
             this.oPanel1.Location = new Point(0, 0);
             this.oPanel1.Name = "oPanel1";
-            this.oPanel1.Size = new Size(0x2cc, 0x124);
+            this.oPanel1.Size = new Size(716, 292);
             this.oPanel1.TabIndex = 2;
             base.AutoScaleDimensions = new SizeF((float)6f, (float)12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.BackColorStyle = OUserControl.UserctrlBackColorEnums.None;
             base.Controls.Add(this.oPanel1);
             base.Name = "InsPositionPanel";
-            base.Size = new Size(0x2cc, 0x124);
+            base.Size = new Size(716, 292);
             ((ISupportInitialize)this.gcPosition).EndInit();
             ((ISupportInitialize)this.gvPosition).EndInit();
             this.oPanel1.ResumeLayout(false);
