@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 1 (load), 11 (locks and last choices), 18 (stored settings) and 19 (helpers).</summary>
+    /// <summary>The order panel's load, its locks and last choices, its stored settings and its helpers.</summary>
     public class OrderPanelLoadTests
     {
         private static string NewFolder()
@@ -31,7 +31,7 @@ namespace Tests
 
         private static Control Panel(Host host, string name) => host.Order<Control>(name);
 
-        // Job 1: the window's first show fills the boxes, shows the rows by the system parameters and raises AvailableChanged.
+        // The window's first show fills the boxes, shows the rows by the system parameters and raises AvailableChanged.
         [Fact]
         public void LoadFillsTheOrderPanel()
         {
@@ -76,7 +76,7 @@ namespace Tests
             }
         }
 
-        // Job 1, the other branch: the date switch and the priority switch off, trader control on hide their rows.
+        // The other branch: the date switch and the priority switch off, trader control on hide their rows.
         [Fact]
         public void LoadHidesRowsBySystemParameters()
         {
@@ -94,7 +94,7 @@ namespace Tests
             }
         }
 
-        // Job 11: the locks follow each other; closing the window saves fund, asset and locks, the next load restores them.
+        // The locks follow each other; closing the window saves fund, asset and locks, the next load restores them.
         [Fact]
         public void LocksAndLastChoicesComeBack()
         {
@@ -136,7 +136,7 @@ namespace Tests
             }
         }
 
-        // Job 18: the three stored settings round-trip through the config folder and fall back when missing or unreadable.
+        // The three stored settings round-trip through the config folder and fall back when missing or unreadable.
         [Fact]
         public void StoredSettingsSaveLoadAndFallBack()
         {
@@ -192,7 +192,7 @@ namespace Tests
             }
         }
 
-        // Job 19: priority names, buy/sell directions and the real price by balance mode.
+        // Priority names, buy/sell directions and the real price by balance mode.
         [Fact]
         public void HelpersNameDirectionAndPrice()
         {

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 2 to 10: the order panel in the example's window, driven through its controls and handlers.</summary>
+    /// <summary>The order panel in the example's window, driven through its controls and handlers.</summary>
     public class OrderPanelTests
     {
         static string R(string name) =>

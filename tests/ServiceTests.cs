@@ -11,7 +11,7 @@ using EquityReader = O.BizCommon.EquityCache.IClientCacheReader;
 
 namespace Tests
 {
-    /// <summary>Jobs 16 and 17: BlockDataService and BlockInsOrderPresenter, called as the order panel calls them.</summary>
+    /// <summary>BlockDataService and BlockInsOrderPresenter, called as the order panel calls them.</summary>
     public class ServiceTests
     {
         private const int BizDate = 20261211;
